@@ -45,7 +45,7 @@ public class Component : Object {
 }
 
 public class MonoBehaviour : Component {
-	// Calls waiting for Time.time to reach their due time; the start makes them.
+	// Calls waiting for Time.time to reach their due time; the start calls them.
 	public static List<(MonoBehaviour behaviour, string methodName, float due)> invoked = new();
 	public void Invoke (string methodName, float time) => invoked.Add((this, methodName, Time.time + time));
 }
